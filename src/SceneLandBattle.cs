@@ -986,26 +986,26 @@ public class SceneLandBattle : MonoBehaviour
 			//まず手持ち兵装があるかの判定
 			if (zPL砲兵数 > 0 || zE砲兵数 > 0)
 			{
-				_砲撃実行(i , "");
+				_砲撃実行(i , "遠距離砲兵");
 				if (!AI同士のバトル) {yield return new WaitForSeconds(1f);}
 				if (z陸戦フェイズ == "勝敗確定") {yield break;} //勝敗確定したら終わる。
 			}
 
 			if (zPL砲兵数 > 0 || zE砲兵数 > 0)
 			{
-				_砲撃実行(i , "");
+				_砲撃実行(i , "遠距離砲兵");
 				if (!AI同士のバトル) {yield return new WaitForSeconds(1f);}
 				if (z陸戦フェイズ == "勝敗確定") {yield break;} //勝敗確定したら終わる。
 			}
 			if (zPL歩兵数 > 0 || zE歩兵数 > 0)
 			{
-				_砲撃実行(i , "");
+				_砲撃実行(i , "遠距離歩兵");
 				if (!AI同士のバトル) {yield return new WaitForSeconds(1f);}
 				if (z陸戦フェイズ == "勝敗確定") {yield break;} //勝敗確定したら終わる。
 			}
 			if (zPL歩兵数 > 0 || zE歩兵数 > 0)
 			{
-				_砲撃実行(i , "");
+				_砲撃実行(i , "遠距離歩兵");
 				if (!AI同士のバトル) {yield return new WaitForSeconds(1f);}
 				if (z陸戦フェイズ == "勝敗確定") {yield break;} //勝敗確定したら終わる。
 			}
