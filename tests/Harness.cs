@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -47,9 +48,10 @@ public abstract class GameTest : IDisposable
         return FPM.GameAreas.First(a => a.zエリア名 == name);
     }
 
+    // The text as shown, without its colour tags.
     protected static string Text(string path)
     {
-        return Player.Find<Text>(path).text;
+        return Regex.Replace(Player.Find<Text>(path).text, "</?color[^>]*>", "");
     }
 
     protected static bool Shown(string name)

@@ -129,7 +129,7 @@ public static class Player
     }
 
     // Runs frames until nothing runs any more, or nothing has changed for five seconds of game
-    // time (a coroutine that waits on the player).
+    // time (a coroutine that waits on the player), then one more for the updates to catch up.
     public static void Settle()
     {
         Engine.Frame();
@@ -141,6 +141,7 @@ public static class Player
             quiet = Engine.activity == last ? quiet + Engine.deltaTime : 0;
             last = Engine.activity;
         }
+        Engine.Frame();
     }
 
     // Every active text with its object's name, each active image with its sprite's name, and
