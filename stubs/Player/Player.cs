@@ -37,7 +37,10 @@ public static class Player
             if (line.Trim().Length == 0) { continue; }
             Console.WriteLine("> " + line);
             var before = Texts();
-            string answer = Command(line);
+            string answer;
+            try { answer = Command(line); }
+            catch (FormatException) { answer = Usage; }
+            catch (IndexOutOfRangeException) { answer = Usage; }
             if (answer != null) { Console.WriteLine(answer); }
             foreach (var kv in Texts().Where(kv => before.TryGetValue(kv.Key, out var old) ? old != kv.Value : kv.Value.Length > 0))
             {

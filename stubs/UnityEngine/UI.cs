@@ -201,23 +201,21 @@ namespace UnityEngine.UI
         public float value;
     }
 
-    // The value stays within minValue..maxValue (whole numbers where set), and onValueChanged
-    // fires whenever it changes, from code too; a new range clamps it again.
+    // The value stays within 0..maxValue (whole numbers where set), and onValueChanged fires
+    // whenever it changes, from code too; a new maximum clamps it again.
     public class Slider : Selectable
     {
         public readonly UnityEvent<float> onValueChanged = new UnityEvent<float>();
         public bool wholeNumbers;
-        float m_Min;
         float m_Max = 1f;
         float m_Value;
 
-        public float minValue { get { return m_Min; } set { m_Min = value; Set(m_Value); } }
         public float maxValue { get { return m_Max; } set { m_Max = value; Set(m_Value); } }
         public float value { get { return m_Value; } set { Set(value); } }
 
         void Set(float v)
         {
-            v = System.Math.Clamp(v, m_Min, m_Max);
+            v = System.Math.Clamp(v, 0f, m_Max);
             if (wholeNumbers) { v = (float)System.Math.Round(v); }
             if (v == m_Value) { return; }
             m_Value = v;
