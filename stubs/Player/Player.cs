@@ -110,7 +110,7 @@ public static class Player
     public static bool Toggle(string group, int n)
     {
         var t = UnityEngine.Object.FindObjectsOfType<ToggleInt>().FirstOrDefault(ti => ti.zトグルNO == n
-            && Is(ti.transform.parent.parent, group) | Is(ti.transform.parent, group))?.GetComponent<Toggle>();
+            && (Is(ti.transform.parent.parent, group) || Is(ti.transform.parent, group)))?.GetComponent<Toggle>();
         if (t == null || !t.interactable || Blocked(t.gameObject, true)) { return false; }
         Fire(() => t.isOn = true);
         return true;
