@@ -9,8 +9,8 @@ using Xunit;
 // The engine stand-in holds one scene at a time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// Each test starts on the Title scene, as the player does, in a fresh working folder (where the
-// saves go), with the screen's output captured and the dice fixed; no script may throw.
+// Each test starts on the Title scene as a freshly started player does, in a new working folder
+// (where the saves go), with the screen's output captured and the dice fixed; no script may throw.
 public abstract class GameTest : IDisposable
 {
     protected readonly StringWriter screen = new StringWriter();
@@ -22,6 +22,9 @@ public abstract class GameTest : IDisposable
         Console.SetOut(screen);
         Console.SetError(TextWriter.Null);
         UnityEngine.Random.InitState(1);
+        SystemData.zクリア都道府県IDs = null;
+        FPM.z選択中のGP = null;
+        DarkTonic.MasterAudio.MasterAudio.PlaylistMasterVolume = DarkTonic.MasterAudio.MasterAudio.MasterVolumeLevel = 1f;
         Engine.errors.Clear();
         Player.Boot();
     }

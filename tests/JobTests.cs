@@ -29,7 +29,6 @@ public class JobTests : GameTest
         Assert.Equal("プレイヤー県選択", Phase);
         Assert.True(Shown("プロローグパネル"));
         Assert.Null(FPM.PP);
-        MasterAudio.PlaylistMasterVolume = MasterAudio.MasterVolumeLevel = 1f;
     }
 
     [Fact]
@@ -242,7 +241,6 @@ public class JobTests : GameTest
         Assert.True(Shown("初期コマンド親"));
         Do("click タイトルに戻るボタン", "click はいボタン");
         Assert.Equal("Title", SceneManager.GetActiveScene().name);
-        MasterAudio.PlaylistMasterVolume = MasterAudio.MasterVolumeLevel = 1f;
     }
 
     [Fact]
