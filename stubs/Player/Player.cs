@@ -3,6 +3,7 @@
 // prints the texts that changed. The sounds and addresses are printed as they come out.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Text.RegularExpressions;
 using UnityEngine;
@@ -66,12 +67,12 @@ public static class Player
         {
             case "click": ok = Click(w[1]); break;
             case "area": ok = Area(w[1]); break;
-            case "slider": ok = Slide(w[1], float.Parse(w[2])); break;
+            case "slider": ok = Slide(w[1], float.Parse(w[2], CultureInfo.InvariantCulture)); break;
             case "toggle": ok = Toggle(w[1], int.Parse(w[2])); break;
             case "right": RightClick(); ok = true; break;
             case "hover": ok = Hover(w[1], true); break;
             case "leave": ok = Hover(w[1], false); break;
-            case "wait": Engine.Run(float.Parse(w[1])); ok = true; break;
+            case "wait": Engine.Run(float.Parse(w[1], CultureInfo.InvariantCulture)); ok = true; break;
             case "screen": return Screen();
             case "quit": Application.Quit(); return null;
             default: return Usage;
