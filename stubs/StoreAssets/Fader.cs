@@ -27,14 +27,15 @@ public class Fader : MonoBehaviour
         }
     }
 
+    // Nothing is drawn, so a fade only takes its time.
     public Fader FadeIn(float time)
     {
-        return Then(() => new WaitForSeconds(time));
+        return Pause(time);
     }
 
     public Fader FadeOut(float time)
     {
-        return Then(() => new WaitForSeconds(time));
+        return Pause(time);
     }
 
     public Fader Pause(float time)
