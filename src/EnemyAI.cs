@@ -20,7 +20,7 @@ public class EnemyAI : MonoBehaviour
 
         // 食料と燃料が尽きないよう、プレイヤーと同じ値段で、資金の許す限り輸入する
         SceneYunyuu._輸入コスト等代入(gp);
-        while (gp.z食料 + gp._食料生産量合計() - gp._人口合計() < 0 && gp.z資金 >= SceneYunyuu.z食料値段)
+        while (gp.z食料 + gp._食料生産量合計() - gp._人口合計() <= 0 && gp.z資金 >= SceneYunyuu.z食料値段)
         {
             gp.z食料 += SceneYunyuu.z食料購入量;
             gp.z資金 -= SceneYunyuu.z食料値段;

@@ -436,6 +436,8 @@ public class GamePrefecture : MonoBehaviour
         {
             z次回税収蓄積 = 0;
             z次回経費蓄積 = 0;
+            z次回行政費蓄積 = 0;
+            z次回軍維持費蓄積 = 0;
         }
     }
 

@@ -80,7 +80,7 @@ public class RuleTests : GameTest
         Assert.Contains("資金を125入手（税収の10%）。\n結束度は78になった。", report);
         Assert.EndsWith("・地方債の発行。\n・公共事業の見直し。\n・水道料金を倍に。\n", report);
         gp._決算後のリセット();
-        Assert.Equal((0, 0), (gp.z次回税収蓄積, gp.z次回経費蓄積));
+        Assert.Equal((0, 0, 0, 0), (gp.z次回税収蓄積, gp.z次回経費蓄積, gp.z次回行政費蓄積, gp.z次回軍維持費蓄積));
         gp._ターン経過処理();
         Assert.Equal(100, gp.z結束度);
     }
@@ -190,12 +190,12 @@ public class RuleTests : GameTest
         NewGame();
         var ai = Object.FindObjectsOfType<EnemyAI>()[0];
         var kagawa = FPM.GamePrefectures[2];
-        kagawa.z食料 = 0;
+        kagawa.z食料 = 15;  // 15 + 80 - 95 would end the month at exactly 0
         kagawa.z予備歩兵 = 6;
         FPM.PP.z予備歩兵 = 6;
         ai._AI戦闘前の行動(kagawa);
         ai._AI戦闘前の行動(FPM.PP);
-        Assert.Equal((285, 150 - 14), (kagawa.z食料, kagawa.z資金));
+        Assert.Equal((15 + 285, 150 - 14), (kagawa.z食料, kagawa.z資金));
         Assert.All(kagawa._支配領域s(), id => Assert.Equal(4, FPM.GameAreas[id].z生産内容));
         Assert.Equal((5 + 6, 0), (Area("観音寺").z歩兵, kagawa.z予備歩兵));
         Assert.Equal((6, 0), (FPM.PP.z予備歩兵, Area("徳島").z生産内容));
