@@ -15,6 +15,9 @@ public class JobTests : GameTest
         Do("slider BGMスライダー 0.25", "slider SEスライダー 0.5");
         Assert.Equal(0.25f, MasterAudio.PlaylistMasterVolume);
         Assert.Equal(0.5f, MasterAudio.MasterVolumeLevel);
+        MasterAudio.PlaylistMasterVolume = MasterAudio.MasterVolumeLevel = 1f;  // a fresh start keeps them
+        Player.Boot();
+        Assert.Equal((0.25f, 0.5f), (Player.Find<Slider>("BGMスライダー").value, Player.Find<Slider>("SEスライダー").value));
         Do("click おまけボタン", "click 寄付ボタン", "click 説明書ボタン");
         Assert.Contains("[URL] http://studio.example/main/game/omake.htm\n[URL] http://studio.example/main/support/patron.htm\n[URL] http://studio.example/main/game/help.htm", screen.ToString());
         bool quit = false;
@@ -48,7 +51,7 @@ public class JobTests : GameTest
         Assert.Equal(string.Empty, Phase);
         Assert.True(Shown("メインコマンドパネル"));
 
-        Do("hover 高知", "area 高知");
+        Do("area 高知");
         Assert.Equal("都道府県情報表示中。エリア情報に戻す時は右クリック。", Text("ヘルプテキスト"));
         Assert.Equal("高知県総合情報", Text("tx県名データ表題テキスト"));
         Do("right");
@@ -108,7 +111,9 @@ public class JobTests : GameTest
         // 香川県が鳴門に攻めてくる。迎え撃って撤退すると鳴門を失う
         Assert.Equal("香川県の部隊が、高松から鳴門に向けて出撃！", Text("tx敵襲撃内容"));
         Assert.Equal("陸戦", Phase);
-        Do("click 戦闘開始ボタン", "click 偵察ボタン", "toggle 砲戦ラジオボタン親 6", "click 砲戦ラジオボタン親/確定ボタン", "click 戦闘終了ボタン");
+        Do("click 戦闘開始ボタン");
+        Assert.Equal("HP\n100\n20\n10\n20\n0\n150", Text("Text陸戦PHP"));
+        Do("click 偵察ボタン", "toggle 砲戦ラジオボタン親 6", "click 砲戦ラジオボタン親/確定ボタン", "click 戦闘終了ボタン");
         Assert.Equal(2, Area("鳴門").z支配者ID);
 
         Assert.Equal((2030, 4, 1), (MCM.gd.z年, MCM.gd.z月, MCM.gd.z経過ターン));

@@ -54,6 +54,7 @@ public static class Player
     {
         SceneManager.Register("Title", TitleScene.Build);
         SceneManager.Register("Main", MainScene.Build);
+        DarkTonic.MasterAudio.PersistentAudioSettings.Load();
         SceneManager.LoadScene("Title");
         Settle();
     }
@@ -89,11 +90,13 @@ public static class Player
     }
 
     // An area's click reaches MainMA._エリアクリック while the area canvas takes clicks; the
-    // selected object is the area only while its button is interactable.
+    // selected object is the area only while its button is interactable. As on a screen, the
+    // pointer enters the area before it clicks.
     public static bool Area(string name)
     {
         var ev = Find<PointerEvents>(name);
         if (ev == null || ev.click == null || Blocked(ev.gameObject, false)) { return false; }
+        if (ev.enter != null) { Fire(() => ev.enter()); }
         var bed = new BaseEventData { selectedObject = ev.GetComponent<Button>().interactable ? ev.gameObject : null };
         Fire(() => ev.click(bed));
         return true;

@@ -1,6 +1,7 @@
 // Stand-in for the DarkTonic MasterAudio store asset. There is no sound device: what would play is
 // printed, such as "[SE] クリック音" or "[BGM] 戦時体制".
 using System;
+using System.Globalization;
 using UnityEngine;
 
 namespace DarkTonic.MasterAudio
@@ -26,19 +27,36 @@ namespace DarkTonic.MasterAudio
         }
     }
 
-    // The volumes that the sliders set; the next slider that opens shows them.
+    // The volumes that the sliders set; the next slider that opens shows them. They are kept
+    // between runs in one file in the working folder, read when the player starts.
     public static class PersistentAudioSettings
     {
+        const string File = "audiosettings.txt";
+
         public static float MusicVolume
         {
             get { return MasterAudio.PlaylistMasterVolume; }
-            set { MasterAudio.PlaylistMasterVolume = value; }
+            set { MasterAudio.PlaylistMasterVolume = value; Save(); }
         }
 
         public static float MixerVolume
         {
             get { return MasterAudio.MasterVolumeLevel; }
-            set { MasterAudio.MasterVolumeLevel = value; }
+            set { MasterAudio.MasterVolumeLevel = value; Save(); }
+        }
+
+        public static void Load()
+        {
+            if (!System.IO.File.Exists(File)) { return; }
+            string[] v = System.IO.File.ReadAllText(File).Split(' ');
+            MasterAudio.PlaylistMasterVolume = float.Parse(v[0], CultureInfo.InvariantCulture);
+            MasterAudio.MasterVolumeLevel = float.Parse(v[1], CultureInfo.InvariantCulture);
+        }
+
+        static void Save()
+        {
+            System.IO.File.WriteAllText(File, MasterAudio.PlaylistMasterVolume.ToString(CultureInfo.InvariantCulture)
+                + " " + MasterAudio.MasterVolumeLevel.ToString(CultureInfo.InvariantCulture));
         }
     }
 
