@@ -130,6 +130,7 @@ public class GamePrefecture : MonoBehaviour
         {
             a += FPM.GameAreas[支配領域]._行政経費();
         }
+        dc行政経費合計 = a;
         return a;
     }
     //  経費合計
@@ -179,6 +180,7 @@ public class GamePrefecture : MonoBehaviour
         {
             a += FPM.GameAreas[支配領域].z工業力;
         }
+        dc工業力合計 = a;
         return a;
     }
     //   発電量合計

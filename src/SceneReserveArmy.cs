@@ -192,14 +192,14 @@ public class SceneReserveArmy : MonoBehaviour
             zゲームエリア.z戦車 = (int)sl.value;
             zint = (int)sl.maxValue - (int)sl.value;
             FPM.PP.z予備戦車 = zint;
-            st = "戦車" + sl.value + "　戦車" + zint;
+            st = "戦車" + sl.value + "　予備" + zint;
         }
         if (ob.name == "ヘリスライダー")
         {
             zゲームエリア.zヘリ = (int)sl.value;
             zint = (int)sl.maxValue - (int)sl.value;
             FPM.PP.z予備ヘリ = zint;
-            st = "ヘリ" + sl.value + "　ヘリ" + zint;
+            st = "ヘリ" + sl.value + "　予備" + zint;
         }
 
         ob.transform.FindChild("Text").gameObject.GetComponent<Text>().text = st;

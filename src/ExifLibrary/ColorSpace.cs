@@ -9,6 +9,6 @@ namespace ExifLibrary
 		/// These are the raw tag numbers. ushort matches the tag's 16-bit size.
 		/// </summary>
 		sRGB = 0x01,
-		Uncalibrated = 0x0FFF
+		Uncalibrated = 0xFFFF
 	}
 }
