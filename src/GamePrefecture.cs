@@ -384,15 +384,15 @@ public class GamePrefecture : MonoBehaviour
         // held by others, excluding area 0.
         if(this.z食料==0)
         {
-            List<GameArea> zうち食主地以外list = new List<GameArea>();
+            List<GameArea> z自領以外list = new List<GameArea>();
             foreach (GameArea gaga in FPM.GameAreas)
             {
                 if(gaga.z支配者ID != zID && gaga.zID != 0)
                 {
-                    zうち食主地以外list.Add(gaga);
+                    z自領以外list.Add(gaga);
                 }
             }
-            if (zうち食主地以外list.Count == 0) { return; }
+            if (z自領以外list.Count == 0) { return; }
 
             string sa = string.Empty;
             GameArea z飢餓地 = FPM.GameAreas[ _支配領域s()[UnityEngine.Random.Range(0, _支配領域s().Count)] ];
@@ -412,7 +412,7 @@ public class GamePrefecture : MonoBehaviour
             }
             else
             {
-                GameArea z移住地 = zうち食主地以外list[UnityEngine.Random.Range(0, zうち食主地以外list.Count)];
+                GameArea z移住地 = z自領以外list[UnityEngine.Random.Range(0, z自領以外list.Count)];
                 if(z移住地 == z飢餓地) { return; }
 
                 z移住地.z人口 += z移住者数;

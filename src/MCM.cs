@@ -93,7 +93,7 @@ public class MCM : MonoBehaviour
     /// <summary>
     /// 全エリア点滅解除
     /// </summary>
-    public static void _are全エリア点滅解除()
+    public static void _area全エリア点滅解除()
     {
         foreach (Transform child in obエリア親.transform)
         {

@@ -206,7 +206,7 @@ public class MainMA : MonoBehaviour {
 　　　　// 近況ボタンが押せなくなるバグを解決しておく。
               obメインコマンドパネル.SetActive(false);
         ob右ウィンドウ.SetActive(false);
-        MCM._are全エリア点滅解除();
+        MCM._area全エリア点滅解除();
 
         // Simultaneous attack counts are reset before any enemy attacks, so each turn starts
         // counting from zero.

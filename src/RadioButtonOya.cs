@@ -28,10 +28,10 @@ public class RadioButtonOya : MonoBehaviour
 			ob確定ボタン.GetComponent<Button>().interactable = true;
 			// AnyTogglesOn was just checked, so ActiveToggles has at least one element and First
 			// does not throw.
-			var hensu2 = obトグル親.GetComponent<ToggleGroup>().ActiveToggles().First();
+			var onトグル = obトグル親.GetComponent<ToggleGroup>().ActiveToggles().First();
 			for (int i = 0; i <= obトグルs.Count - 1; i++)
 			{
-				if (hensu2 == obトグルs[i].GetComponent<Toggle>())
+				if (onトグル == obトグルs[i].GetComponent<Toggle>())
 				{
 					// If the active toggle is not in obトグルs, the previously recorded ID is kept.
 					zオンになっているトグルID = obトグルs[i].GetComponent<ToggleInt>().zトグルNO;

@@ -441,37 +441,37 @@ public class SceneLandBattle : MonoBehaviour
 		{
 			if (obスクリプトマネージャー.GetComponent<MainMA>().zメインフェイズ != "陸戦") { return; }
 			
-			string aaa = string.Empty;
+			string st兵数表示 = string.Empty;
 			
 			Slider slider = ob.GetComponent<Slider>();
 			
 			if (ob.name == "歩兵スライダー")
 			{
-				aaa = "歩兵" + slider.value + "/" + slider.maxValue;
+				st兵数表示 = "歩兵" + slider.value + "/" + slider.maxValue;
 				zPL歩兵数 = (int)slider.value;
 			}
 			if (ob.name == "砲兵スライダー")
 			{
-				aaa = "砲兵" + slider.value + "/" + slider.maxValue;
+				st兵数表示 = "砲兵" + slider.value + "/" + slider.maxValue;
 			zPL砲兵数 = (int)slider.value;
 			}
 			if (ob.name == "対空スライダー")
 			{
-				aaa = "高射" + slider.value + "/" + slider.maxValue;
+				st兵数表示 = "高射" + slider.value + "/" + slider.maxValue;
 			zPL高射数 = (int)slider.value;
 			}
 			if (ob.name == "戦車スライダー")
 			{
-				aaa = "戦車" + slider.value + "/" + slider.maxValue;
+				st兵数表示 = "戦車" + slider.value + "/" + slider.maxValue;
 			zPL戦車数 = (int)slider.value;
 			}
 			if (ob.name == "ヘリスライダー")
 			{
-				aaa = "ヘリ" + slider.value + "/" + slider.maxValue;
+				st兵数表示 = "ヘリ" + slider.value + "/" + slider.maxValue;
 			zPLヘリ数 = (int)slider.value;
 			}
 			//現在値／最大値という形でテキストにする
-			ob.transform.FindChild("Text").gameObject.GetComponent<Text>().text = aaa;
+			ob.transform.FindChild("Text").gameObject.GetComponent<Text>().text = st兵数表示;
 			//maxが0になったら無効化する
 			if (slider.maxValue == 0)
 			{
@@ -521,12 +521,12 @@ public class SceneLandBattle : MonoBehaviour
 			else
 			{ret = false;}
 			//数値文の合計した戦力が0だったら排除
-			float aaa = ob歩兵スライダー.GetComponent<Slider>().value + 
+			float f出撃数合計 = ob歩兵スライダー.GetComponent<Slider>().value + 
 						ob砲兵スライダー.GetComponent<Slider>().value + 
 						ob対空スライダー.GetComponent<Slider>().value + 
 						ob戦車スライダー.GetComponent<Slider>().value +
 						obヘリスライダー.GetComponent<Slider>().value;
-			if (aaa == 0) {ret = false;}
+			if (f出撃数合計 == 0) {ret = false;}
 			
 			return ret;
 		}
@@ -681,14 +681,14 @@ public class SceneLandBattle : MonoBehaviour
 
 			imPL旗2.sprite = imPL旗.sprite;
 			imE旗2.sprite = imE旗.sprite;
-			string aaa = FPM.GamePrefectures[z出撃側支配者ID]._都道府県名短縮();
+			string st出撃側県名 = FPM.GamePrefectures[z出撃側支配者ID]._都道府県名短縮();
 			if (z侵攻先ゲームエリア.z同時攻撃数 == 0)
 			{
-				Text戦況テキスト.text = aaa + "陸軍が" + z出撃元ゲームエリア.name + "から" + z侵攻先ゲームエリア.zエリア名 + "に侵攻し、戦闘状態に入った！\n\n";				
+				Text戦況テキスト.text = st出撃側県名 + "陸軍が" + z出撃元ゲームエリア.name + "から" + z侵攻先ゲームエリア.zエリア名 + "に侵攻し、戦闘状態に入った！\n\n";				
 			}else
 			{
 				Text戦況テキスト.text = "包囲 Lv" + z侵攻先ゲームエリア.z同時攻撃数 + "！\n" + 
-										aaa + "陸軍が" + z出撃元ゲームエリア.name +	"から" +　z侵攻先ゲームエリア.zエリア名 + 
+										st出撃側県名 + "陸軍が" + z出撃元ゲームエリア.name +	"から" +　z侵攻先ゲームエリア.zエリア名 + 
 										"へ続けて侵攻した！\n\n";
 			}
 
@@ -1227,7 +1227,7 @@ public class SceneLandBattle : MonoBehaviour
 			int dm = 0; //i入れ物
 			int dmtai = 0; //i入れ物
 			int dmku = 0; //i入れ物
-			string sss = string.Empty;
+			string st損害程度 = string.Empty;
 			string tgt = string.Empty;//ターゲットの兵種の名称を代入する
 			float wariai = 0f; //ダメージを割合として付与する
 			float wariaiTeki = 0f;
@@ -1317,12 +1317,12 @@ public class SceneLandBattle : MonoBehaviour
 			{Text戦況テキスト.text += "我軍は待機している。\n";}
 			else
 			{
-				if (wariai <= 0.1){sss = "軽微な損害";}
-				else if (wariai < 0.3)  {sss = "損害";}
-				else if (wariai < 0.5)  {sss = "大きな損害";}
-				else {sss = "壊滅的な損害";}
+				if (wariai <= 0.1){st損害程度 = "軽微な損害";}
+				else if (wariai < 0.3)  {st損害程度 = "損害";}
+				else if (wariai < 0.5)  {st損害程度 = "大きな損害";}
+				else {st損害程度 = "壊滅的な損害";}
 				
-				Text戦況テキスト.text += "敵" + tgt + "部隊に" + sss + "を与えた！\n";
+				Text戦況テキスト.text += "敵" + tgt + "部隊に" + st損害程度 + "を与えた！\n";
 			}
 			Text戦況テキスト.text += "</color>";
 			
@@ -1412,12 +1412,12 @@ public class SceneLandBattle : MonoBehaviour
 			{Text戦況テキスト.text += "敵軍は待機している。\n";}
 			else
 			{
-				if (wariaiTeki <= 0.1){sss = "軽微な損害";}
-				else if (wariaiTeki < 0.3)  {sss = "損害";}
-				else if (wariaiTeki < 0.5)  {sss = "大きな損害";}
-				else {sss = "壊滅的な損害";}
+				if (wariaiTeki <= 0.1){st損害程度 = "軽微な損害";}
+				else if (wariaiTeki < 0.3)  {st損害程度 = "損害";}
+				else if (wariaiTeki < 0.5)  {st損害程度 = "大きな損害";}
+				else {st損害程度 = "壊滅的な損害";}
 				
-				Text戦況テキスト.text += "自軍" + tgt + "部隊は" + sss + "を受けた！\n";
+				Text戦況テキスト.text += "自軍" + tgt + "部隊は" + st損害程度 + "を受けた！\n";
 			}
 			_射撃音(type , wariai , wariaiTeki);//射撃音を鳴らす
 			Text戦況テキスト.text += "</color>";
@@ -1450,9 +1450,9 @@ public class SceneLandBattle : MonoBehaviour
 		private float _結束度のダメージ補正()
 		{
 			float ret;
-			int aaa = FPM.GamePrefectures[z出撃側支配者ID].z結束度 - FPM.GamePrefectures[z侵攻先支配者ID].z結束度;
+			int i結束度差 = FPM.GamePrefectures[z出撃側支配者ID].z結束度 - FPM.GamePrefectures[z侵攻先支配者ID].z結束度;
 			//出撃側プレイヤーの結束度が低いとここに－補正がかかる
-			ret = 1f +　aaa / 100f;
+			ret = 1f +　i結束度差 / 100f;
 			if (ret < 0)
 			{
 				print("結束度が100を越えており計算結果がバグっている");
@@ -1878,16 +1878,16 @@ public class SceneLandBattle : MonoBehaviour
 		{
 			if (AI同士のバトル) {return;}
 			//差分を取るときは初期兵数を足してから削っていく
-			int ccc = 0;
-			foreach (int i in z敵初期兵数保存) {ccc += i;}
-			ccc -= zE歩兵数 + zE砲兵数 + zE高射数 + zE戦車数 + zEヘリ数;
-			Text戦況テキスト.text += "<color=cyan>" + "\n" + "敵に与えた損害：" + ccc + "部隊\n" + "</color>";
+			int i損害部隊数 = 0;
+			foreach (int i in z敵初期兵数保存) {i損害部隊数 += i;}
+			i損害部隊数 -= zE歩兵数 + zE砲兵数 + zE高射数 + zE戦車数 + zEヘリ数;
+			Text戦況テキスト.text += "<color=cyan>" + "\n" + "敵に与えた損害：" + i損害部隊数 + "部隊\n" + "</color>";
 
 			//同じようにプレイヤー側でも
-			ccc = 0;
-			foreach (int i in zプレイヤー初期兵数保存) {ccc += i;}
-			ccc -= zPL歩兵数 + zPL砲兵数 + zPL高射数 + zPL戦車数 + zPLヘリ数;
-			Text戦況テキスト.text += "<color=#ff0040>" + "我軍の損害：" + ccc + "部隊\n" + "</color>";
+			i損害部隊数 = 0;
+			foreach (int i in zプレイヤー初期兵数保存) {i損害部隊数 += i;}
+			i損害部隊数 -= zPL歩兵数 + zPL砲兵数 + zPL高射数 + zPL戦車数 + zPLヘリ数;
+			Text戦況テキスト.text += "<color=#ff0040>" + "我軍の損害：" + i損害部隊数 + "部隊\n" + "</color>";
 		}
 
 		private void _エリアに残存戦力を戻す()

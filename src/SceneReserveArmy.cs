@@ -161,45 +161,45 @@ public class SceneReserveArmy : MonoBehaviour
         }
 
         string st = string.Empty;
-        int zint = 0;//値用の変数
+        int i配備後の予備数 = 0;
         Slider sl = ob.GetComponent<Slider>();
         // The branch is chosen by GameObject name, so slider names must match these strings
         // exactly.
         if (ob.name == "歩兵スライダー")
         {
             zゲームエリア.z歩兵 = (int)sl.value;
-            zint = (int)sl.maxValue - (int)sl.value;
-            FPM.PP.z予備歩兵 = zint;//残り歩兵　＝予備軍の歩兵数
-            st = "歩兵" + sl.value + "　予備" + zint;
+            i配備後の予備数 = (int)sl.maxValue - (int)sl.value;
+            FPM.PP.z予備歩兵 = i配備後の予備数;//残り歩兵　＝予備軍の歩兵数
+            st = "歩兵" + sl.value + "　予備" + i配備後の予備数;
         }
 
         if (ob.name == "砲兵スライダー")
         {
             zゲームエリア.z砲兵 = (int)sl.value;
-            zint = (int)sl.maxValue - (int)sl.value;
-            FPM.PP.z予備砲兵 = zint;
-            st = "砲兵" + sl.value + "　予備" + zint;
+            i配備後の予備数 = (int)sl.maxValue - (int)sl.value;
+            FPM.PP.z予備砲兵 = i配備後の予備数;
+            st = "砲兵" + sl.value + "　予備" + i配備後の予備数;
         }
         if (ob.name == "対空スライダー")
         {
             zゲームエリア.z高射 = (int)sl.value;
-            zint = (int)sl.maxValue - (int)sl.value;
-            FPM.PP.z予備高射 = zint;
-            st = "高射" + sl.value + "　予備" + zint;
+            i配備後の予備数 = (int)sl.maxValue - (int)sl.value;
+            FPM.PP.z予備高射 = i配備後の予備数;
+            st = "高射" + sl.value + "　予備" + i配備後の予備数;
         }
         if (ob.name == "戦車スライダー")
         {
             zゲームエリア.z戦車 = (int)sl.value;
-            zint = (int)sl.maxValue - (int)sl.value;
-            FPM.PP.z予備戦車 = zint;
-            st = "戦車" + sl.value + "　予備" + zint;
+            i配備後の予備数 = (int)sl.maxValue - (int)sl.value;
+            FPM.PP.z予備戦車 = i配備後の予備数;
+            st = "戦車" + sl.value + "　予備" + i配備後の予備数;
         }
         if (ob.name == "ヘリスライダー")
         {
             zゲームエリア.zヘリ = (int)sl.value;
-            zint = (int)sl.maxValue - (int)sl.value;
-            FPM.PP.z予備ヘリ = zint;
-            st = "ヘリ" + sl.value + "　予備" + zint;
+            i配備後の予備数 = (int)sl.maxValue - (int)sl.value;
+            FPM.PP.z予備ヘリ = i配備後の予備数;
+            st = "ヘリ" + sl.value + "　予備" + i配備後の予備数;
         }
 
         ob.transform.FindChild("Text").gameObject.GetComponent<Text>().text = st;

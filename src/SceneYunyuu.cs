@@ -133,28 +133,28 @@ public class SceneYunyuu : MonoBehaviour
         MCM.SEPlay("置く_Freem");
         // IDs 0–5 follow the label order above. Any other ID buys nothing, yet the sounds still
         // play and the panel still closes.
-        int batu =RadioButtonOya.zオンになっているトグルID; 
-		if(batu==0){
+        int iトグルID =RadioButtonOya.zオンになっているトグルID; 
+		if(iトグルID==0){
 			FPM.PP.z食料 += z食料購入量;
 			FPM.PP.z資金 -= z食料値段;
 		}
-		if(batu ==1 ){
+		if(iトグルID ==1 ){
 			FPM.PP.z燃料 += z燃料購入量;
 			FPM.PP.z資金 -= z燃料値段;
 		}
-		if(batu == 2){
+		if(iトグルID == 2){
 			FPM.PP.z予備砲兵 += z兵器購入量;
 			FPM.PP.z資金 -= z兵器購入値段;
 		}
-		if(batu == 3){
+		if(iトグルID == 3){
 			FPM.PP.z予備高射 += z兵器購入量;
 			FPM.PP.z資金 -= z兵器購入値段;
 		}
-		if(batu == 4){
+		if(iトグルID == 4){
 			FPM.PP.z予備戦車 += z兵器購入量;
 			FPM.PP.z資金 -= z兵器購入値段;
 		}
-		if(batu == 5){
+		if(iトグルID == 5){
 			FPM.PP.z予備ヘリ += z兵器購入量;
 			FPM.PP.z資金 -= z兵器購入値段;
 		}
