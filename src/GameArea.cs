@@ -65,7 +65,7 @@ public class GameArea : MonoBehaviour
     {
         string col;
         int iz財政健全度 = 0;
-        if (_行政経費() > 0) { iz財政健全度 = Mathf.RoundToInt((float)_税収() / (float)_行政経費() * 100); }
+        if (_行政経費() > 0) { iz財政健全度 = Mathf.RoundToInt((float)_税収() / _行政経費() * 100); }
         if (iz財政健全度 >= 70) { col = "white"; }
         else if (iz財政健全度 >= 40) { col = "#FFA500"; }
         else { col = "red"; }

@@ -110,7 +110,7 @@ public class GamePrefecture : MonoBehaviour
         // Surplus power never raises tax. Example: 80 tax at 0.75 supply gives 60, and at 1.3
         // supply it stays 80.
         if(ew > 1) { ew = 1; }
-        dc税収合計 = Mathf.RoundToInt((float)a * ew);
+        dc税収合計 = Mathf.RoundToInt(a * ew);
         return dc税収合計;
     }
     //   軍事経費
@@ -152,11 +152,11 @@ public class GamePrefecture : MonoBehaviour
         // the accumulated ratio. Example: 120 tax over 100 cost gives 120.
         if(z次回税収蓄積==0)
         {
-            a = Mathf.RoundToInt((float)_税収合計() / (float)_経費合計() * 100);
+            a = Mathf.RoundToInt((float)_税収合計() / _経費合計() * 100);
         }
         else
         { 
-            a = Mathf.RoundToInt((float)z次回税収蓄積 / (float)z次回経費蓄積 * 100);
+            a = Mathf.RoundToInt((float)z次回税収蓄積 / z次回経費蓄積 * 100);
         }
         return a;
     }
@@ -211,7 +211,7 @@ public class GamePrefecture : MonoBehaviour
         // No generation gives 0 supply, so tax becomes 0. Zero usage with some generation gives
         // infinity, which the tax calculation clamps to 1.
         if (_発電量合計() == 0) { return 0; }
-        float a = (float)_発電量合計() / (float)_電力使用量合計();
+        float a = (float)_発電量合計() / _電力使用量合計();
         return a;
     }
 
@@ -309,7 +309,7 @@ public class GamePrefecture : MonoBehaviour
         // Two infantry use one fuel, rounded up. Example: 5 infantry and 2 other units use 3 + 2 =
         // 5.
         int iZハーフ = Mathf.CeilToInt((float)izz歩兵数 / 2);
-        return (int)(iZハーフ + zz歩兵以外の数);
+        return iZハーフ + zz歩兵以外の数;
     }
 
     //   ターン経過による管理国情報の一括修正　1ターン毎に修正がかかる国データの各数値データ。
@@ -350,7 +350,7 @@ public class GamePrefecture : MonoBehaviour
 
             // Example: 1234 accumulated tax gives 123 funds. The report text is built only for the
             // player's faction.
-            int iz結束度資金還元 = Mathf.RoundToInt((float)z次回税収蓄積 / 10f);
+            int iz結束度資金還元 = Mathf.RoundToInt(z次回税収蓄積 / 10f);
             z資金 += iz結束度資金還元;
             if (this.zID == FPM.PP.zID)
             {
@@ -398,7 +398,7 @@ public class GamePrefecture : MonoBehaviour
             GameArea z飢餓地 = FPM.GameAreas[ _支配領域s()[UnityEngine.Random.Range(0, _支配領域s().Count)] ];
             // Ten percent plus one leave. Example: a population of 50 sends 6. If that would empty
             // the area, nothing happens.
-            int z移住者数 = 1+ Mathf.RoundToInt((float)z飢餓地.z人口 * 0.10f);
+            int z移住者数 = 1+ Mathf.RoundToInt(z飢餓地.z人口 * 0.10f);
             if(z移住者数>=z飢餓地.z人口) { return; }
 
             z飢餓地.z人口 -= z移住者数;

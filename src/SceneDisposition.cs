@@ -113,11 +113,11 @@ public class SceneDisposition : MonoBehaviour
         this.zゲームエリア = FPM.GameAreas[bed.selectedObject.GetComponent<GameArea>().zID];
 
         //兵力スライダーの最大数を設定
-        ob歩兵スライダー.GetComponent<Slider>().maxValue = (int)FPM.PP.z予備歩兵;
-        ob砲兵スライダー.GetComponent<Slider>().maxValue = (int)FPM.PP.z予備砲兵;
-        ob対空スライダー.GetComponent<Slider>().maxValue = (int)FPM.PP.z予備高射;
-        ob戦車スライダー.GetComponent<Slider>().maxValue = (int)FPM.PP.z予備戦車;
-        obヘリスライダー.GetComponent<Slider>().maxValue = (int)FPM.PP.z予備ヘリ;
+        ob歩兵スライダー.GetComponent<Slider>().maxValue = FPM.PP.z予備歩兵;
+        ob砲兵スライダー.GetComponent<Slider>().maxValue = FPM.PP.z予備砲兵;
+        ob対空スライダー.GetComponent<Slider>().maxValue = FPM.PP.z予備高射;
+        ob戦車スライダー.GetComponent<Slider>().maxValue = FPM.PP.z予備戦車;
+        obヘリスライダー.GetComponent<Slider>().maxValue = FPM.PP.z予備ヘリ;
 
         //スライダーを0（左端）にセット
         ob歩兵スライダー.GetComponent<Slider>().value = 0;
@@ -276,12 +276,10 @@ public class SceneDisposition : MonoBehaviour
 
     private int _燃料をいくら消費するか()
     {
-        float f = 0;
         // Infantry is passed apart; the other four types go in as one sum. Float slider values are
         // cast to int.
-        f = FPM.PP._消費燃料((int)ob歩兵スライダー.GetComponent<Slider>().value, (int)(ob砲兵スライダー.GetComponent<Slider>().value + ob対空スライダー.GetComponent<Slider>().value
+        return FPM.PP._消費燃料((int)ob歩兵スライダー.GetComponent<Slider>().value, (int)(ob砲兵スライダー.GetComponent<Slider>().value + ob対空スライダー.GetComponent<Slider>().value
             + ob戦車スライダー.GetComponent<Slider>().value + obヘリスライダー.GetComponent<Slider>().value));
-        return (int)f;
     }
 
     private bool _出撃可能か()

@@ -493,16 +493,12 @@ public class SceneLandBattle : MonoBehaviour
 
 		private int _燃料をいくら消費するか()
 		{
-			float ret = 0;
-			ret = FPM.PP._消費燃料((int)ob歩兵スライダー.GetComponent<Slider>().value,
+			return FPM.PP._消費燃料((int)ob歩兵スライダー.GetComponent<Slider>().value,
 
 								(int)(ob砲兵スライダー.GetComponent<Slider>().value +
 								ob対空スライダー.GetComponent<Slider>().value +
 								ob戦車スライダー.GetComponent<Slider>().value +
 								obヘリスライダー.GetComponent<Slider>().value));
-
-
-			return (int)ret;
 		}
 
 

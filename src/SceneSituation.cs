@@ -123,10 +123,9 @@ public class SceneSituation : MonoBehaviour
         //ヒントや心構えの取得。
         TextAsset txAsset = Resources.Load("Adviser/tips", typeof(TextAsset)) as TextAsset;       //テキストファイルを取得。
 
-        string az文章 = "\n";
         // One random line of tips.txt; a trailing newline can give an empty last element, which
         // may be picked.
-        string[] elements = txAsset.text.Split(az文章[0]);       //ランダムに表示。
+        string[] elements = txAsset.text.Split('\n');       //ランダムに表示。
         MCM.gd.zアドバイザーテキスト += elements[UnityEngine.Random.Range(0, elements.Length)];
         MCM.gd.zアドバイザーテキスト += "\n\n";
 

@@ -18,7 +18,7 @@ public class SystemData:MonoBehaviour
 	// Use this for initialization
 	void Start () {
 		if(zクリア都道府県IDs==null){
-			zクリア都道府県IDs = zクリア都道府県IDs = new List<int>();
+			zクリア都道府県IDs = new List<int>();
 		}
 	}
 
