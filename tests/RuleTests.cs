@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// The rules that the jobs rest on, related cases grouped. 徳島県 starts with 70万人, tax 18,
+// The rules that the screens rest on, related cases grouped. 徳島県 starts with 70万人, tax 18,
 // administration 10, 27 troops, power 85 for a use of 58, food 73 for 70.
 public class RuleTests : GameTest
 {

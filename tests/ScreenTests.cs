@@ -6,8 +6,8 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
-// One test a job, driven as a player drives it: clicks, areas, sliders, toggles and frames.
-public class JobTests : GameTest
+// One test a screen, driven as a player drives it: clicks, areas, sliders, toggles and frames.
+public class ScreenTests : GameTest
 {
     [Fact]
     public void Title_VolumesAddressesQuitAndNewGame()
