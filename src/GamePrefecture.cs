@@ -487,8 +487,7 @@ public class GamePrefecture : MonoBehaviour
         else if((this.z食料 + s)<=0) { col = "#FFA500"; }
         // The custom format shows +n, -n, or +0 in parentheses. Example: 50 food with a net of -20
         // shows as 50(-20).
-        string text = "<color=" + col + ">" + this.z食料 + s.ToString("(+#);'('-#')';'(+0)';") + "</color>";
-        return text;
+        return "<color=" + col + ">" + this.z食料 + s.ToString("(+#);'('-#')';'(+0)';") + "</color>";
     }
     // 電力供給率表示
     public string _電力供給率テキスト表示()

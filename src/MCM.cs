@@ -143,9 +143,7 @@ public class MCM : MonoBehaviour
 
         //ロードしたテキストデータの格納
         TextAsset textAsset = Resources.Load(zzパス, typeof(TextAsset)) as TextAsset;
-        string dctext = textAsset.text;
-
-        return dctext;
+        return textAsset.text;
     }
 
     /// <summary>

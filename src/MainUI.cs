@@ -108,26 +108,26 @@ public class MainUI : MonoBehaviour {
 
         ob右ウィンドウ.SetActive(true);
         obエリア情報パネル.SetActive(true);
-        var sScene = string.Empty;
+        var s生産内容 = string.Empty;
 
         // 生産内容
         if(gameArea.z生産内容 == 0) {
-            sScene = "民生品" + "\n税収+" + gameArea._工業力が生み出す税収() + "/月";
+            s生産内容 = "民生品" + "\n税収+" + gameArea._工業力が生み出す税収() + "/月";
         }
         if(gameArea.z生産内容 == 1) {
-            sScene = "歩兵" + "\n" + gameArea._生産効率歩兵() + "/月";
+            s生産内容 = "歩兵" + "\n" + gameArea._生産効率歩兵() + "/月";
         }
         if(gameArea.z生産内容 == 2) {
-            sScene = "砲兵" + "\n" + gameArea._生産効率陸戦兵器() + "/月";
+            s生産内容 = "砲兵" + "\n" + gameArea._生産効率陸戦兵器() + "/月";
         }
         if(gameArea.z生産内容 == 3) {
-            sScene = "高射" + "\n" + gameArea._生産効率陸戦兵器() + "/月";
+            s生産内容 = "高射" + "\n" + gameArea._生産効率陸戦兵器() + "/月";
         }
         if(gameArea.z生産内容 == 4) {
-            sScene = "戦車" + "\n" + gameArea._生産効率陸戦兵器() + "/月";
+            s生産内容 = "戦車" + "\n" + gameArea._生産効率陸戦兵器() + "/月";
         }
         if(gameArea.z生産内容 == 5) {
-            sScene = "ヘリ" + "\n" + gameArea._生産効率陸戦兵器() + "/月";
+            s生産内容 = "ヘリ" + "\n" + gameArea._生産効率陸戦兵器() + "/月";
         }
 
         // 名前
@@ -140,7 +140,7 @@ public class MainUI : MonoBehaviour {
                                           + "\n陣地防御" + gameArea.z陣地防御;
 
 
-        txaw生産内容テキスト.text = "生産:" + sScene + "\n";
+        txaw生産内容テキスト.text = "生産:" + s生産内容 + "\n";
 
 
         // 財政

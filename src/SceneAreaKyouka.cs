@@ -114,14 +114,14 @@ public class SceneAreaKyouka : MonoBehaviour
     // 振興後のパラメーターを取得する。
     public void _強化後パラメーター取得(GameArea ga)
     {
-        int nScene = 0;
+        int n工業力上昇分 = 0;
         // 初期値からの工業力の上昇分
-        nScene = ga.z工業力 - ga.z初期工業力;
+        n工業力上昇分 = ga.z工業力 - ga.z初期工業力;
         // The tax preview adds 0.075 to the coefficient times population. For example, a
         // coefficient of 0.1 and population 100 gives round(17.5) = 18. Half the industry gained
         // since the start is then added, so industry 10 over an initial 6 adds 2.
         z強化後税収 = Mathf.RoundToInt((ga.z税収係数 + 0.075f) * ga.z人口);
-        z強化後税収 += nScene / 2;  // 民生品は工業税率1　防衛品は0.5倍の加税となる。
+        z強化後税収 += n工業力上昇分 / 2;  // 民生品は工業税率1　防衛品は0.5倍の加税となる。
 　　　　　　if(ga.z生産内容 != 0) { z強化後税収 -= ga._工業力が生み出す税収(); }  // 防衛品の場合必要なくなる
         // 食料生産量は現在値から加算
         z強化後食料 = ga.z食料生産量 + 10;

@@ -177,9 +177,7 @@ public class ScenePrefectureSelect : MonoBehaviour {
         // The profile text file is named after the ruler ID; a missing file leaves txAsset null
         // and the next line throws.
         TextAsset txAsset = Resources.Load("PrefectureText/" + z支配者ID, typeof(TextAsset)) as TextAsset;       //テキストファイルを取得。
-        string text;
-        text = txAsset.text;
-        tx都道府県テキスト.text = text;
+        tx都道府県テキスト.text = txAsset.text;
 
         // Photos are matched by position starting at 1, so the first child belongs to ruler ID 1,
         // the second to ID 2, and so on.
