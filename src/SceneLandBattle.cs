@@ -621,7 +621,7 @@ public class SceneLandBattle : MonoBehaviour
 
 			_エリアの兵数から出撃させた兵数を引く();
 
-			print(GamePrefecture.z都道府県名 + "出撃数" + Mathf.CeilToInt(zE歩兵数 + zE砲兵数 + zE高射数 + zE戦車数 + zEヘリ数));
+			print(GamePrefecture.z都道府県名 + "出撃数" + (zE歩兵数 + zE砲兵数 + zE高射数 + zE戦車数 + zEヘリ数));
 
 			GamePrefecture.z燃料 -= GamePrefecture._消費燃料(zE歩兵数 , 
 											zE砲兵数 + zE高射数 + zE戦車数 + zEヘリ数);

@@ -30,8 +30,8 @@ public class SceneSystem : MonoBehaviour
     void Update()
     {
 
-        // Right-clicks are handled only while the main phase is "システム". Clearing that phase, as at
-        // line 45, stops further handling.
+        // Right-clicks are handled only while the main phase is "システム". Clearing that phase, as
+        // the first branch below does, stops further handling.
         if (obスクリプトマネージャー.GetComponent<MainMA>().zメインフェイズ == "システム")
         {
             if (Input.GetMouseButtonUp(1))
